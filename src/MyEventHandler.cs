@@ -1,0 +1,4 @@
+/// <summary>
+/// Callback that takes a single untyped argument.
+/// </summary>
+public delegate void MyEventHandler(object obj);

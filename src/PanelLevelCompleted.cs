@@ -1,0 +1,315 @@
+using UnityEngine;
+
+/// <summary>
+/// Scores the run once in Start and saves records. Then each score icon flies in turn and adds its
+/// share to the tally.
+/// </summary>
+public class PanelLevelCompleted : PanelInGame
+{
+	private const int SCCORE_SHEEP = 3;
+
+	private const int SCCORE_WOLF = 3;
+
+	private const int SCCORE_COIN = 3;
+
+	private const int SCCORE_TIME = 3;
+
+	private int getSccoreSheep;
+
+	private int getSccoreWolf;
+
+	private int getSccoreCoin;
+
+	private int getSccoreTime;
+
+	private int fxSccores;
+
+	private int oldLevelSccores;
+
+	private int newSccores;
+
+	private int oldAllSccores;
+
+	public My3DGuiNumber lineNomber;
+
+	public My3DGuiLineNumbers lineSccoreLine;
+
+	public My3DGuiLineNumbers lineHighSccore;
+
+	public My3DGuiLineNumbers lineRank;
+
+	public Transform statRank;
+
+	public Transform[] icoUnits;
+
+	public Transform[] LevelRating = new Transform[3];
+
+	private Transform effectMove;
+
+	private float effectMoveOldZ;
+
+	private float pauseEffectCalculate = 0.5f;
+
+	private int icoUnitID;
+
+	private float icoUnitPause;
+
+	private int ratingHowMuchRating;
+
+	private bool shaking;
+
+	private bool effectMoveRating;
+
+	private bool newSccoreRecord;
+
+	private float shakingTo;
+
+	private float shakingZ;
+
+	private float ScoreAddSlow;
+
+	protected override void Start()
+	{
+		base.Start();
+		lineNomber.SetNumber(ControllerScenes.GetTextNomberLevel(SceneSelectLevel.Level + 1));
+		listButtoms[0].Click_Buttom += ClickButtomSelectLevel;
+		listButtoms[1].Click_Buttom += ClickButtomRestartLevel;
+		listButtoms[2].Click_Buttom += ButtomNextLevel;
+		ControllerGamePause.Pause = true;
+		PanelBlackBack.SetAlpha = 0.25f;
+		Sound.Play(ControllerAudio.thisLink.clipWin);
+		shakingZ = _transform.localPosition.z;
+		// Must run before the profile checks, which read newSccores and ratingHowMuchRating.
+		StaticUpdate();
+		int level = SceneSelectLevel.Level;
+		oldAllSccores = Profile.ScoresAmountPlayer;
+		oldLevelSccores = Profile.GetScoresLevel(level + 1);
+		if (oldLevelSccores < newSccores)
+		{
+			Profile.SetScoresInLevel(level + 1, newSccores);
+			// Only the gain over the old best is added. For example, a best of 600 and a new 750
+			// adds 150.
+			Profile.ScoresAmountPlayer += newSccores - oldLevelSccores;
+			newSccoreRecord = true;
+		}
+		int starInLevel = Profile.GetStarInLevel(level);
+		if (starInLevel < ratingHowMuchRating)
+		{
+			effectMoveRating = true;
+			Profile.SetStar(level, ratingHowMuchRating);
+		}
+		else
+		{
+			// Index 0 is three stars and index 2 is one star. starInLevel is at least 1 here.
+			LevelRating[3 - starInLevel].renderer.enabled = true;
+		}
+		Profile.SetLevelOpen(level + 1);
+		lineRank.SetNumber("123456789");
+		lineSccoreLine.SetNumber(fxSccores);
+		ScoreAddSlow = oldAllSccores;
+	}
+
+	private void StaticUpdate()
+	{
+		ratingHowMuchRating = 1;
+		if (GlobalBase.instance.SheepsCount != 0)
+		{
+			getSccoreSheep = Mathf.RoundToInt((float)GlobalBase.instance.SheepCountFinishh / (float)GlobalBase.instance.SheepsCount * 100f);
+		}
+		if (GlobalBase.instance.CoinsAmount != 0)
+		{
+			getSccoreCoin = Mathf.RoundToInt((float)GlobalBase.instance.CoinsAmountTake / (float)GlobalBase.instance.CoinsAmount * 100f);
+		}
+		if (GlobalBase.instance.EnemyCount != 0)
+		{
+			getSccoreWolf = Mathf.RoundToInt((float)GlobalBase.instance.EnemyCountRemove / (float)GlobalBase.instance.EnemyCount * 100f);
+		}
+		// Remaining seconds are divided by 90, so 1:30 left gives 100 and more time gives over
+		// 100.
+		float f = 60 * SceneLevels.thisLink.timeMinutesToEnd + SceneLevels.thisLink.timeSecondsToEnd;
+		float f2 = 90f;
+		getSccoreTime = Mathf.RoundToInt(f / f2 * 100f);
+		// Each share is worth 3 points per percent. For example, shares of 80, 100, 50 and 100
+		// give 990.
+		newSccores += getSccoreSheep * 3;
+		newSccores += getSccoreCoin * 3;
+		newSccores += getSccoreWolf * 3;
+		newSccores += getSccoreTime * 3;
+		if (GlobalBase.instance.EnemyCount != 0)
+		{
+			int num = getSccoreSheep + getSccoreCoin + getSccoreWolf;
+			// Two stars need a sum of 250 and three need exactly 300, from sheep, coins and
+			// wolves. Time never counts toward stars.
+			if (num >= 250)
+			{
+				ratingHowMuchRating = 2;
+			}
+			if (num == 300)
+			{
+				ratingHowMuchRating = 3;
+			}
+		}
+		else
+		{
+			int num2 = getSccoreSheep + getSccoreCoin;
+			if (num2 >= 150)
+			{
+				ratingHowMuchRating = 2;
+			}
+			if (num2 == 200)
+			{
+				ratingHowMuchRating = 3;
+			}
+		}
+	}
+
+	protected override void Update()
+	{
+		base.Update();
+		DoShaking();
+		DoEffectMove();
+		CalculateSccore();
+		if (newSccoreRecord && fxSccores - oldLevelSccores > 0)
+		{
+			// Climbs only once the animated tally passes the old best.
+			ScoreAddSlow = Mathf.Lerp(ScoreAddSlow, oldAllSccores + (fxSccores - oldLevelSccores), ControllerGamePause.deltaTime * 4f);
+		}
+		lineHighSccore.SetNumber(Mathf.RoundToInt(ScoreAddSlow));
+	}
+
+	private void CalculateSccore()
+	{
+		if (pauseEffectCalculate <= 0f)
+		{
+			if (PanelCloseBack.GetPlaying)
+			{
+				return;
+			}
+			icoUnitPause += ControllerGamePause.deltaTime;
+			if (!(icoUnitPause > 0.7f) || !(effectMove == null))
+			{
+				return;
+			}
+			if (icoUnitID > 0 && icoUnitID - 1 < icoUnits.Length)
+			{
+				icoUnits[icoUnitID - 1].renderer.enabled = false;
+			}
+			// icoUnits order is sheep, coins, wolves, time. Coin or wolf steps with a zero share
+			// are skipped.
+			if (icoUnitID == 1 && getSccoreCoin == 0)
+			{
+				icoUnitID++;
+			}
+			if (icoUnitID == 2 && getSccoreWolf == 0)
+			{
+				icoUnitID++;
+			}
+			if (icoUnitID < icoUnits.Length)
+			{
+				EffectMove = icoUnits[icoUnitID];
+			}
+			else if (effectMoveRating)
+			{
+				effectMoveRating = false;
+				EffectMove = LevelRating[3 - ratingHowMuchRating];
+			}
+			// Incremented after the flight starts, so AddSccore sees the icon index plus one.
+			icoUnitID++;
+			icoUnitPause = 0f;
+		}
+		else
+		{
+			pauseEffectCalculate -= ControllerGamePause.deltaTime;
+		}
+	}
+
+	private void AddSccore()
+	{
+		if (icoUnitID == 1)
+		{
+			fxSccores += getSccoreSheep * 3;
+		}
+		if (icoUnitID == 2)
+		{
+			fxSccores += getSccoreCoin * 3;
+		}
+		if (icoUnitID == 3)
+		{
+			fxSccores += getSccoreWolf * 3;
+		}
+		if (icoUnitID == 4)
+		{
+			fxSccores += getSccoreTime * 3;
+		}
+		lineSccoreLine.SetNumber(fxSccores);
+	}
+
+	private void DoShaking()
+	{
+		if (shaking)
+		{
+			shakingTo -= 5f * ControllerGamePause.deltaTime;
+			if (shakingTo < 0f)
+			{
+				shakingTo = 0f;
+				shaking = false;
+			}
+			_transform.localPosition = new Vector3(_transform.localPosition.x, _transform.localPosition.y, shakingZ + shakingTo);
+		}
+	}
+
+	private bool Shaking
+	{
+		set
+		{
+			shakingTo = 0.5f;
+			shaking = true;
+		}
+	}
+
+	private void DoEffectMove()
+	{
+		if (!(effectMove == null) && (bool)effectMove)
+		{
+			Vector3 localPosition = effectMove.localPosition;
+			if (localPosition.z < effectMoveOldZ)
+			{
+				effectMove.localPosition += new Vector3(0f, 0f, 30f * ControllerGamePause.deltaTime);
+				localPosition = effectMove.localPosition;
+				// Landing clears effectMove, which lets CalculateSccore start the next step.
+				if (localPosition.z > effectMoveOldZ)
+				{
+					Sound.Play(ControllerAudio.thisLink.clipRating, 0f);
+					Shaking = true;
+					effectMove.localPosition = new Vector3(effectMove.localPosition.x, effectMove.localPosition.y, effectMoveOldZ);
+					effectMove = null;
+					AddSccore();
+				}
+			}
+		}
+	}
+
+	private Transform EffectMove
+	{
+		set
+		{
+			effectMove = value;
+			// Saved before the offset so the flight knows where to stop.
+			effectMoveOldZ = value.localPosition.z;
+			value.localPosition -= new Vector3(0f, 0f, 5f);
+			value.renderer.enabled = true;
+		}
+	}
+
+	private void ButtomNextLevel(object obj)
+	{
+		ControllerScenes.LevelNext();
+		BlockedAllButtom = true;
+		Hide();
+	}
+
+	public static Panel Add()
+	{
+		return Panel.LoadPanel(PanelsController._this.panelLevelCompleted);
+	}
+}
