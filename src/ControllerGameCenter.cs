@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Reports leaderboard scores and achievement progress, keeping per-level best records in
-/// PlayerPrefs as one digit per level.
+/// PlayerPrefs as one character per level, '0' plus the record.
 /// </summary>
 public class ControllerGameCenter : MonoBehaviour 
 {
@@ -190,8 +190,7 @@ public class ControllerGameCenter : MonoBehaviour
 		return procent;
 	}
 	/// <summary>
-	/// Each character is turned into a digit by subtracting '0', so a stored value only round-trips
-	/// correctly while it is 0 to 9.
+	/// Each character is turned back into its level's record by subtracting '0'.
 	/// </summary>
 	private static int[] GetDecodeLine(string key){
 		string line = PlayerPrefs.GetString( key );
@@ -213,8 +212,8 @@ public class ControllerGameCenter : MonoBehaviour
 		return line;
 	}
 	/// <summary>
-	/// Replaces the character at the level index with number's text; a number of two or more digits
-	/// makes the line longer and shifts every later level.
+	/// Replaces the character at the level index with '0' plus number, so the line keeps one
+	/// character per level.
 	/// </summary>
 	private static string GetLine( string key, int level, int number){
 		string line = PlayerPrefs.GetString(key);
@@ -223,7 +222,7 @@ public class ControllerGameCenter : MonoBehaviour
 			if(level != i){
 				text  += line[i];
 			}else{
-				text += number;
+				text += (char)('0' + number);
 			}
 		}
 		return text;
