@@ -70,7 +70,7 @@ public class Teleport : MonoBehaviour , IUnitAction, IUnit
 			if(listMove[i] != null){
 				// Counts down and clamps at 0, so the equality check below fires on the frame the
 				// delay runs out.
-				listPause[i] = listPause[i] > 0 ? listPause[i] -= Time.deltaTime : 0;
+				listPause[i] = listPause[i] > Time.deltaTime ? listPause[i] - Time.deltaTime : 0;
 				if( listPause[i] == 0 ){
 					listMove[i].ShowCharacter = true;
 					listMove[i].Stop = false;
