@@ -7,7 +7,7 @@ using UnityEngine;
 public static class Profile
 {
 #region Data
-	public const int COUNT_PROFILES = 5;
+	private const int COUNT_PROFILES = 5;
 	private const int MAX_LEVELS = 250;
 	public const string KEY_PROFILE = "Profile";
 	public const string KEY_NAME = "ProfileName";

@@ -7,7 +7,6 @@ using UnityEngine;
 
 public class GameCenterScore
 {
-	public string playerId;
 	public long value;
 	public int rank;
 }
@@ -76,7 +75,7 @@ public static class GameCenterBinding
 		if(!boards.TryGetValue(leaderboardId, out board) || !board.ContainsKey(playerId)){
 			return;
 		}
-		GameCenterScore score = new GameCenterScore { playerId = playerId, value = board[playerId], rank = 1 };
+		GameCenterScore score = new GameCenterScore { value = board[playerId], rank = 1 };
 		foreach(long other in board.Values){
 			if(other > score.value){
 				score.rank++;
