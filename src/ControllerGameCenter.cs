@@ -78,8 +78,8 @@ public class ControllerGameCenter : MonoBehaviour
 		// Counts the unbroken run of open levels from the start; a gap stops the count even if
 		// later levels are open.
 		for(int i = 0; i < levels.Length; i++){
-			complete = i;
-			if(!levels[complete]){
+			complete = i + 1;
+			if(!levels[i]){
 				complete--;
 				break;
 			}

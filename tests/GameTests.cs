@@ -74,8 +74,8 @@ public class GameCenterTests
 			ControllerGameCenter.SetCoin(0, 5);
 		});
 		Assert.Contains("achievement idGoldMedals_50 2%", output);
-		// Levels 1 to 3 open, 4 closed: two completed, level 5 past the gap doesn't count.
-		Assert.Contains("achievement idCompleteWolrld_50 4%", output);
+		// Levels 1 to 3 open, 4 closed: three counted, level 5 past the gap doesn't count.
+		Assert.Contains("achievement idCompleteWolrld_50 6%", output);
 		Assert.Contains("score 700 to idScores", output);
 		Assert.Equal(5, PlayerPrefs.GetInt("GC_TakeCoinCount"));
 	}
