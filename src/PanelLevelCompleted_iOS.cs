@@ -127,7 +127,11 @@ public class PanelLevelCompleted_iOS : PanelInGame
 
 	private void RankUpdate(List<GameCenterScore> scores)
 	{
-		// Reads the first entry only, so an empty list would throw.
+		// Reads the first entry only; a board that has no score of the player yet sends none.
+		if (scores.Count == 0)
+		{
+			return;
+		}
 		int rank = scores[0].rank;
 		lineRank.SetNumber(rank);
 	}

@@ -62,6 +62,11 @@ public class LevelCompletedTests
 		Assert.True(output.IndexOf("idGoldMedals_50") < score && output.IndexOf("idRescueSheep_100 10%") < score);
 		Assert.True(score < output.IndexOf("Flurry: event Levels Level Comleted #=1"));
 		Assert.True(output.IndexOf("Flurry: event Levels") < output.IndexOf("Game Center: scores of Player"));
+		// Signed out, the board holds no score of the player: the rank stays as it was.
+		Play.Level("ios");
+		dynamic panel = Example.LevelEnd("ios", Example.Tallies);
+		Host.Frame(Example.FRAME);
+		Assert.Equal("", (string)panel.lineRank.number);
 	}
 
 	[Fact]

@@ -21,6 +21,7 @@ static class Play
 		SceneSelectLevel.Level = 0;
 		ControllerScenes.GameModePlay = false;
 		typeof(Flurry).GetField("startSession", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+		typeof(GameCenterBinding).GetField("alias", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, string.Empty);
 	}
 	//=============================
 	public static string Output (Action action)

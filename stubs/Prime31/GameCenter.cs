@@ -66,21 +66,22 @@ public static class GameCenterBinding
 	//=============================
 	/// <summary>
 	/// Raises scoresForPlayerIdLoaded with the player's score, ranked among the board's scores;
-	/// nothing is raised when the player has none there.
+	/// the list is empty when the player has none there.
 	/// </summary>
 	public static void retrieveScoresForPlayerId (string playerId, string leaderboardId)
 	{
 		Debug.Log("Game Center: scores of " + playerId + " on " + leaderboardId);
+		List<GameCenterScore> scores = new List<GameCenterScore>();
 		Dictionary<string, long> board;
-		if(!boards.TryGetValue(leaderboardId, out board) || !board.ContainsKey(playerId)){
-			return;
-		}
-		GameCenterScore score = new GameCenterScore { value = board[playerId], rank = 1 };
-		foreach(long other in board.Values){
-			if(other > score.value){
-				score.rank++;
+		if(boards.TryGetValue(leaderboardId, out board) && board.ContainsKey(playerId)){
+			GameCenterScore score = new GameCenterScore { value = board[playerId], rank = 1 };
+			foreach(long other in board.Values){
+				if(other > score.value){
+					score.rank++;
+				}
 			}
+			scores.Add(score);
 		}
-		GameCenterManager.ScoresForPlayerIdLoaded(new List<GameCenterScore> { score });
+		GameCenterManager.ScoresForPlayerIdLoaded(scores);
 	}
 }
