@@ -158,10 +158,10 @@ public class PanelLevelCompleted_iOS : PanelInGame
 		getSccoreTime = Mathf.RoundToInt(f / f2 * 100f);
 		// Each share is worth 3 points per percent. For example, shares of 80, 100, 50 and 100
 		// give 990.
-		newSccores += getSccoreSheep * 3;
-		newSccores += getSccoreCoin * 3;
-		newSccores += getSccoreWolf * 3;
-		newSccores += getSccoreTime * 3;
+		newSccores += getSccoreSheep * SCCORE_SHEEP;
+		newSccores += getSccoreCoin * SCCORE_COIN;
+		newSccores += getSccoreWolf * SCCORE_WOLF;
+		newSccores += getSccoreTime * SCCORE_TIME;
 		if (GlobalBase.instance.EnemyCount != 0)
 		{
 			// Two stars need a sum of 250 and three need exactly 300, from sheep, coins and
@@ -254,19 +254,19 @@ public class PanelLevelCompleted_iOS : PanelInGame
 	{
 		if (icoUnitID == 1)
 		{
-			fxSccores += getSccoreSheep * 3;
+			fxSccores += getSccoreSheep * SCCORE_SHEEP;
 		}
 		if (icoUnitID == 2)
 		{
-			fxSccores += getSccoreCoin * 3;
+			fxSccores += getSccoreCoin * SCCORE_COIN;
 		}
 		if (icoUnitID == 3)
 		{
-			fxSccores += getSccoreWolf * 3;
+			fxSccores += getSccoreWolf * SCCORE_WOLF;
 		}
 		if (icoUnitID == 4)
 		{
-			fxSccores += getSccoreTime * 3;
+			fxSccores += getSccoreTime * SCCORE_TIME;
 		}
 		lineSccoreLine.SetNumber(fxSccores);
 	}
