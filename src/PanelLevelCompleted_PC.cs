@@ -116,29 +116,29 @@ public class PanelLevelCompleted_PC : PanelInGame
 	/// </summary>
 	private void RankUpdate()
 	{
-		int[] array = Profile.ScoresAmountPlayers();
+		int[] scores = Profile.ScoresAmountPlayers();
 		string[] names = Profile.GetNames();
 		string name = Profile.Name;
-		int num = 0;
-		int num2 = 0;
+		int best = 0;
+		int bestIndex = 0;
 		// Both arrays need at least five entries.
 		for (int i = 0; i < 5; i++)
 		{
-			num2 = (num = -1);
+			bestIndex = best = -1;
 			for (int j = 0; j < 5; j++)
 			{
-				if (names[j] != string.Empty && array[j] > num && array[j] >= 0)
+				if (names[j] != string.Empty && scores[j] > best && scores[j] >= 0)
 				{
-					num = array[j];
-					num2 = j;
+					best = scores[j];
+					bestIndex = j;
 				}
 			}
-			if (num2 == -1)
+			if (bestIndex == -1)
 			{
 				continue;
 			}
-			array[num2] = -1;
-			if (names[num2] == name)
+			scores[bestIndex] = -1;
+			if (names[bestIndex] == name)
 			{
 				lineRank.SetNumber(i + 1);
 			}
@@ -150,21 +150,20 @@ public class PanelLevelCompleted_PC : PanelInGame
 		ratingHowMuchRating = 1;
 		if (GlobalBase.instance.SheepsCount != 0)
 		{
-			getSccoreSheep = Mathf.RoundToInt((float)GlobalBase.instance.SheepCountFinishh / (float)GlobalBase.instance.SheepsCount * 100f);
+			getSccoreSheep = Mathf.RoundToInt((float)GlobalBase.instance.SheepCountFinishh / GlobalBase.instance.SheepsCount * 100f);
 		}
 		if (GlobalBase.instance.CoinsAmount != 0)
 		{
-			getSccoreCoin = Mathf.RoundToInt((float)GlobalBase.instance.CoinsAmountTake / (float)GlobalBase.instance.CoinsAmount * 100f);
+			getSccoreCoin = Mathf.RoundToInt((float)GlobalBase.instance.CoinsAmountTake / GlobalBase.instance.CoinsAmount * 100f);
 		}
 		if (GlobalBase.instance.EnemyCount != 0)
 		{
-			getSccoreWolf = Mathf.RoundToInt((float)GlobalBase.instance.EnemyCountRemove / (float)GlobalBase.instance.EnemyCount * 100f);
+			getSccoreWolf = Mathf.RoundToInt((float)GlobalBase.instance.EnemyCountRemove / GlobalBase.instance.EnemyCount * 100f);
 		}
 		// Remaining seconds are divided by 90, so 1:30 left gives 100 and more time gives over
 		// 100.
-		float f = 60 * SceneLevels.thisLink.timeMinutesToEnd + SceneLevels.thisLink.timeSecondsToEnd;
-		float f2 = 90f;
-		getSccoreTime = Mathf.RoundToInt(f / f2 * 100f);
+		float secondsToEnd = 60 * SceneLevels.thisLink.timeMinutesToEnd + SceneLevels.thisLink.timeSecondsToEnd;
+		getSccoreTime = Mathf.RoundToInt(secondsToEnd / 90f * 100f);
 		// Each share is worth 3 points per percent. For example, shares of 80, 100, 50 and 100
 		// give 990.
 		newSccores += getSccoreSheep * SCCORE_SHEEP;
@@ -173,26 +172,26 @@ public class PanelLevelCompleted_PC : PanelInGame
 		newSccores += getSccoreTime * SCCORE_TIME;
 		if (GlobalBase.instance.EnemyCount != 0)
 		{
-			int num = getSccoreSheep + getSccoreCoin + getSccoreWolf;
+			int sharesSum = getSccoreSheep + getSccoreCoin + getSccoreWolf;
 			// Two stars need a sum of 250 and three need exactly 300, from sheep, coins and
 			// wolves. Time never counts toward stars.
-			if (num >= 250)
+			if (sharesSum >= 250)
 			{
 				ratingHowMuchRating = 2;
 			}
-			if (num == 300)
+			if (sharesSum == 300)
 			{
 				ratingHowMuchRating = 3;
 			}
 		}
 		else
 		{
-			int num2 = getSccoreSheep + getSccoreCoin;
-			if (num2 >= 150)
+			int sharesSum = getSccoreSheep + getSccoreCoin;
+			if (sharesSum >= 150)
 			{
 				ratingHowMuchRating = 2;
 			}
-			if (num2 == 200)
+			if (sharesSum == 200)
 			{
 				ratingHowMuchRating = 3;
 			}
@@ -222,7 +221,7 @@ public class PanelLevelCompleted_PC : PanelInGame
 				return;
 			}
 			icoUnitPause += ControllerGamePause.deltaTime;
-			if (!(icoUnitPause > 0.7f) || !(effectMove == null))
+			if (icoUnitPause <= 0.7f || effectMove != null)
 			{
 				return;
 			}
@@ -305,7 +304,7 @@ public class PanelLevelCompleted_PC : PanelInGame
 
 	private void DoEffectMove()
 	{
-		if (!(effectMove == null) && (bool)effectMove)
+		if (effectMove)
 		{
 			Vector3 localPosition = effectMove.localPosition;
 			if (localPosition.z < effectMoveOldZ)
