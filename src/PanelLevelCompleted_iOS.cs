@@ -117,7 +117,7 @@ public class PanelLevelCompleted_iOS : PanelInGame
 		Flurry.LevelComleted(level + 1);
 		// Subscribed before the request so the result isn't missed. OnDisable removes the handler.
 		GameCenterManager.scoresForPlayerIdLoaded += RankUpdate;
-		GameCenterBinding.retrieveScoresForPlayerId(GameCenterBinding.playerAlias(), "idScores");
+		GameCenterBinding.retrieveScoresForPlayerId(GameCenterBinding.playerAlias(), ControllerGameCenter.ID_SCORES);
 	}
 
 	private void OnDisable()
