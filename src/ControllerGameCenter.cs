@@ -183,22 +183,19 @@ public class ControllerGameCenter : MonoBehaviour
 	/// <summary>
 	/// Integer percentage, truncated: 37 of 50 gives 74; values past the target go above 100.
 	/// </summary>
-	private static int GetProcent (int tic, int to){
-		float ftic =  tic;
-		float fto = to;
-		int procent = (int)((ftic / fto) * 100 );
-		return procent;
+	private static int GetProcent (int count, int target){
+		return (int)((float)count / target * 100);
 	}
 	/// <summary>
 	/// Each character is turned back into its level's record by subtracting '0'.
 	/// </summary>
 	private static int[] GetDecodeLine(string key){
 		string line = PlayerPrefs.GetString( key );
-		int[] valie = new int[line.Length];
-		for(int i = 0; i < valie.Length; i++){
-			valie[ i ] = line[i] - 48;
+		int[] values = new int[line.Length];
+		for(int i = 0; i < values.Length; i++){
+			values[ i ] = line[i] - '0';
 		}
-		return valie;
+		return values;
 		
 	}
 	/// <summary>
