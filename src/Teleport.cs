@@ -77,7 +77,7 @@ public class Teleport : MonoBehaviour , IUnitAction, IUnit
 					listMove[i].Immortality = false;
 					// Only x and z are taken from the target, and y is forced to 0.
 					listMove[i].gameObject.transform.position = new Vector3( teleportTo.position.x, 0, teleportTo.position.z );
-					Instantiate( ControllerObjectLoad.TeleportIn, new Vector3(teleportTo.position.x, IN_PAUSE, teleportTo.position.z ), new Quaternion() );
+					Instantiate( ControllerObjectLoad.TeleportIn, new Vector3(teleportTo.position.x, 0.5f, teleportTo.position.z ), new Quaternion() );
 					Sound.Play( ControllerAudio.thisLink.clipTeleportExit );
 					// Passes the character to MapFence after it is moved.
 					MapFence.FenceIsTurn(listMove[i]);
