@@ -1,7 +1,7 @@
 // The start: does Unity's part and no more. It builds, as Unity would from the game's scenes, the
-// fewest objects each job needs (blank placeholders for art), runs frames and prints what a player
-// would see. Argument 1 is the panel set (pc, ios, plain); then, optionally, sheep, sheep home, coins,
-// coins taken, wolves, wolves removed and seconds left.
+// fewest objects each part of the game needs (blank placeholders for art), runs frames and prints
+// what a player would see. Argument 1 is the panel set (pc, ios, plain); then, optionally, sheep,
+// sheep home, coins, coins taken, wolves, wolves removed and seconds left.
 using System;
 using System.Linq;
 using UnityEngine;
