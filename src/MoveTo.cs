@@ -1,11 +1,11 @@
 using UnityEngine;
 
 //===============================[ DEFINE ]====================================
+/// <summary>
+/// Direction of movement; zero means no movement.
+/// </summary>
 public enum MoveTo
 {
-	/// <summary>
-	/// Direction of movement; zero means no movement.
-	/// </summary>
 	up,
 	right,
 	down,
